@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EndTriggerminus : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter() {
+       
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Any collider entering this trigger calls the manager. gameManager must be set in the Inspector.
+/// </summary>
+public class StartConstructionSite_Plus : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter() {
+        gameManager.StartConstructionSitePlus();
+    }
+   
+}

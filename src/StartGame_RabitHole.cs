@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+/// <summary>
+/// Any collider entering this trigger calls the manager. gameManager must be set in the Inspector.
+/// </summary>
+public class StartGame_RabitHole : MonoBehaviour
+{
+    public GameManager gameManager;
+    
+    void OnTriggerEnter() {
+       gameManager.StartGameRabitHole();
+
+       
+    }
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Any collider entering this trigger switches to this island's markers. gameManager must be
+/// assigned.
+/// </summary>
+public class StartMedowisland_Minus : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter()
+    {
+        gameManager.StartMedowIslandMinus();
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Any collider entering this trigger calls the manager. gameManager must be set in the Inspector.
+/// </summary>
+public class StartMountainIsland_Minus : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter() {
+        gameManager.StartMountainIslandMinus();
+    }
+   
+}

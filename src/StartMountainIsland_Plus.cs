@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Any collider entering this trigger calls the manager. gameManager must be set in the Inspector.
+/// </summary>
+public class StartMountainIsland_Plus : MonoBehaviour
+{
+    public GameManager gameManager;
+
+    void OnTriggerEnter() {
+        gameManager.StartMountainIslandPlus();
+    }
+}
