@@ -70,6 +70,7 @@ public static class Example
         Add<StartMuddyIsland_Minus>("Trigger StartMuddyIsland_Minus").gameManager = gm;
         Add<StartEasternestFactory_Plus>("Trigger StartEasternestFactory_Plus").gameManager = gm;
         Add<EndGames_Factory>("Trigger EndGames_Factory").gameManager = gm;
+        Add<EndTriggerminus>("Trigger EndTriggerminus").gameManager = gm;
 
         Fill(Add<InAutIslandGate>("InAutIslandGate"));
         Fill(Add<InAutChickenFarm>("InAutChickenFarm"));

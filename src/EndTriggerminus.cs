@@ -5,6 +5,6 @@ public class EndTriggerminus : MonoBehaviour
     public GameManager gameManager;
 
     void OnTriggerEnter() {
-       
+       gameManager.CompleteLevel();
     }
 }

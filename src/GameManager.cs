@@ -64,6 +64,7 @@ public class GameManager : MonoBehaviour
     //Complate Level
     public void CompleteLevel()
     {
+        complateLevelUI.SetActive(true);
     }
      
     //Counter abgesammelt

@@ -113,6 +113,14 @@ public class JobTests
     }
 
     [Fact]
+    public void EndTriggerMinusCompletesTheLevel()
+    {
+        var gm = Play();
+        Assert.True(Example.Command("enter EndTriggerminus"));
+        Assert.True(gm.complateLevelUI.activeSelf);
+    }
+
+    [Fact]
     public void GameOverHidesRabbitsAndOffersRestart()
     {
         var gm = Play();
