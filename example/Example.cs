@@ -44,6 +44,14 @@ public static class Example
     static void BuildStart()
     {
         Add<MainMenu>("MainMenu");
+        var demo = Add<DemoManager>("DemoManager");
+        demo.ListItemPrefab = new GameObject("ListItem");
+        demo.ListItemPrefab.AddComponent<Button>();
+        var label = new GameObject("ListItemLabel");
+        label.AddComponent<Text>();
+        label.AddComponent<Image>();
+        label.transform.SetParent(demo.ListItemPrefab.transform, false);
+        demo.panelToAttachButtonsTo = Add<RectTransform>("Panel");
     }
 
     static void BuildLevel1()
@@ -139,6 +147,13 @@ public static class Example
         foreach (var gm in UnityEngine.Object.FindObjectsOfType<GameManager>()) now["label"] = gm.countText.text;
         foreach (var b in UnityEngine.Object.FindObjectsOfType<Balloon>()) now["balloon at"] = b.transform.position.ToString();
         foreach (var e in UnityEngine.Object.FindObjectsOfType<enemy>()) now["enemy at"] = e.transform.position.ToString();
+        foreach (var d in UnityEngine.Object.FindObjectsOfType<DemoManager>())
+            for (int i = 0; i < d.panelToAttachButtonsTo.childCount; i++)
+            {
+                var label = d.panelToAttachButtonsTo.GetChild(i).GetChild(0);
+                var picture = label.GetComponent<Image>().sprite;
+                now["list button " + (i + 1)] = label.GetComponent<Text>().text + ", picture " + (picture == null ? "none" : "high/" + picture.name);
+            }
         foreach (var c in UnityEngine.Object.FindObjectsOfType<RawImage>())
             now["camera"] = c.texture is WebCamTexture w && w.isPlaying ? "playing" : "off";
 

@@ -29,6 +29,16 @@ public class JobTests
 
     static GameObject Marker(GameManager gm, string field) { return (GameObject)typeof(GameManager).GetField(field).GetValue(gm); }
 
+    static string Printed(Action action)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
     static void Count(int items)
     {
         for (int i = 0; i < items; i++) Example.Command("click countUp");
@@ -243,16 +253,26 @@ public class JobTests
     public void CameraPermissionIsAskedOnlyWhileMissing()
     {
         Permission.granted.Clear();
-        var output = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(output);
-        try
-        {
-            Play();
-            Example.Command("click Restart");
-        }
-        finally { Console.SetOut(console); }
+        var printed = Printed(() => { Play(); Example.Command("click Restart"); });
         Assert.True(Permission.HasUserAuthorizedPermission(Permission.Camera));
-        Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("permission asked for"));
+        Assert.Single(printed.Split('\n'), line => line.StartsWith("permission asked for"));
+    }
+
+    [Fact]
+    public void HighlightsListMakesOneButtonPerHighlight()
+    {
+        Assert.True(Example.Command("click LoadHighlights"));
+        var panel = Find<DemoManager>().panelToAttachButtonsTo;
+        Assert.Equal(3, panel.childCount);
+        var label = panel.GetChild(1).GetChild(0);
+        Assert.Equal("Highlight 2", label.GetComponent<Text>().text);
+        Assert.Equal("2", label.GetComponent<Image>().sprite.name);
+    }
+
+    [Fact]
+    public void OpenLinkOpensTheUrl()
+    {
+        var printed = Printed(() => Assert.True(Example.Command("click OpenLink https://example.org/highlights")));
+        Assert.Contains("open url: https://example.org/highlights", printed);
     }
 }
