@@ -18,4 +18,9 @@ public class simplecamera: MonoBehaviour
         GetComponent<RawImage>().texture = backCam;
         backCam.Play();
     }
+
+    void OnDestroy()
+    {
+        backCam.Stop();
+    }
 }

@@ -198,6 +198,7 @@ namespace UnityEngine
         public static WebCamDevice[] devices => new[] { new WebCamDevice { name = "stand-in camera" } };
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -235,13 +236,14 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static Scene active;
 
-        /// <summary>Raised after a load has dropped the scene before it, so that the host builds the new one.</summary>
+        /// <summary>Raised after a load has destroyed the scene before it, so that the host builds the new one.</summary>
         public static event Action<Scene> sceneLoaded;
 
         public static Scene GetActiveScene() { return active; }
 
         public static void LoadScene(string sceneName)
         {
+            foreach (var o in objects.ToList()) o.SendMessage("OnDestroy");
             objects.Clear();
             active = new Scene { name = sceneName };
             sceneLoaded?.Invoke(active);

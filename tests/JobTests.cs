@@ -247,6 +247,9 @@ public class JobTests
         Assert.True(texture.isPlaying);
         Example.Command("click Restart");
         Assert.Same(texture, Find<RawImage>().texture);
+        Assert.True(texture.isPlaying);
+        Example.Command("click QuitGame");
+        Assert.False(texture.isPlaying);
     }
 
     [Fact]
