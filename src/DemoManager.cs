@@ -55,8 +55,6 @@ public class DemoManager : MonoBehaviour
             newButton.transform.SetParent(panelToAttachButtonsTo, false);
             newButton.transform.localScale = new Vector3(1f, 1f, 1f);
 
-            Button r = newButton.GetComponent<Button>();
-
             // The first child of the prefab must carry both the Text and the Image.
             Transform t1 = newButton.transform.GetChild(0);
 
