@@ -12,12 +12,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One short test for each job of ../shared/JOBS.md, through the example's scenes, then the rules
-/// that the jobs rest on.
+/// One short test for each thing the game does, through the example's scenes, then the rules
+/// that those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
-    public JobTests() { Example.Begin(); }
+    public GameTests() { Example.Begin(); }
 
     static T Find<T>() where T : Component { return UnityEngine.Object.FindObjectsOfType<T>().First(); }
 
